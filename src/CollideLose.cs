@@ -41,6 +41,7 @@ public class CollideLose : MonoBehaviour {
 						Instantiate(pauseScreen);
 						Instantiate(exitButton);
 						Instantiate(unPauseButton);
+						Instantiate(replayButton);
 						GameObject.FindGameObjectWithTag("Score").GetComponent<MeshRenderer>().enabled = false;
 					}else if(hit.collider.name == "UnpauseButton(Clone)"){
 						foreach(GameObject obj in GameObject.FindGameObjectsWithTag("Buttons")){

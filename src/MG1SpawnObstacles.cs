@@ -33,6 +33,9 @@ public class MG1SpawnObstacles : MonoBehaviour {
     private float startTime;
     private bool gamePaused;
 
+    private Ray ray;
+    private RaycastHit hit;
+
 	// Use this for initialization
 	void Start () {
         startTime = Time.timeSinceLevelLoad;
@@ -43,7 +46,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        gamePaused = GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1PauseGame>().gamePaused;
+        gamePaused = GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<PauseGame>().gamePaused;
         if (!gamePaused)
         {
             if (Time.timeSinceLevelLoad > startTime + spawnDelay)
@@ -122,15 +125,15 @@ public class MG1SpawnObstacles : MonoBehaviour {
                 {
                     currentSpeed = GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1MoveObstacles>().obstacleSpeed;
                     GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1MoveObstacles>().obstacleSpeed += speedToIncreasePerInterval;
-                    GameObject.Find("Ground").GetComponent<MG1AnimationSprites>().numberOfFrames -= 10;
-                    GameObject.Find("Ground").GetComponent<MG1AnimationSprites>().speed += 10;
+                    GameObject.Find("Ground").GetComponent<AnimationSprites>().numberOfFrames -= 10;
+                    GameObject.Find("Ground").GetComponent<AnimationSprites>().speed += 10;
                 }
             }
 
             //When the player has dodged enough blocks.
             if (wavesCounter > wavesToWin)
             {
-                GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1PauseGame>().gamePaused = true;
+                GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<PauseGame>().gamePaused = true;
                 Instantiate(WinScreen);
                 Instantiate(ReplayButton);
                 Instantiate(ContinueButton);
@@ -139,6 +142,24 @@ public class MG1SpawnObstacles : MonoBehaviour {
 
         }
 
+        //mobile button press
+        foreach (Touch touch in Input.touches)
+        {
+            ray = Camera.main.ScreenPointToRay(touch.position);
+            if (Physics.Raycast(ray, out hit))
+            {
+                if (hit.collider.name == "ReplayButton(Clone)")
+                {
+                    Application.LoadLevel("JungleRun");
+                }
+                else if (hit.collider.name == "ContinueButton(Clone)")
+                {
+                    PlayerPrefs.SetString("LevelToLoad", "rootViewController");
+                    PlayerPrefs.Save();
+                    Application.LoadLevel("LSLoadingscreen");
+                }
+            }
+        }
     }
 
     void randomSpawn(Vector3 spawnSpot)

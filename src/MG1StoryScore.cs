@@ -20,7 +20,7 @@ public class MG1StoryScore : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        this.gameObject.renderer.enabled = !(GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1PauseGame>().gamePaused);
+        this.gameObject.renderer.enabled = !(GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<PauseGame>().gamePaused);
         this.gameObject.GetComponent<TextMesh>().text = ((int)((WinScore - score.GetComponent<MG1GameScore>().score) * 100)) + " to win!";
 
 	}

@@ -21,7 +21,7 @@ public class PotionScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        gamePaused = GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<MG1PauseGame>().gamePaused;
+        gamePaused = GameObject.FindGameObjectWithTag("CodeBlock").GetComponent<PauseGame>().gamePaused;
         if (!gamePaused)
         {
             deltaMove = obstacleSpeed * ((1 / (1 / Time.deltaTime)));
