@@ -1,0 +1,75 @@
+// The start: a short console program that does Unity's part. It builds each level's objects
+// (Levels), runs frames and feeds typed taps and waits to the game's scripts. See README.md.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program {
+	public static void Main (string[] args) {
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		if (!Start(args.Length > 0 ? args[0] : "rootViewController")) return;
+		string line;
+		while ((line = Console.ReadLine()) != null) Run(line);
+		PlayerPrefs.Save();
+	}
+
+	public static bool Start (string level) {
+		Levels.Register();
+		Engine.levelLoaded = name => Console.WriteLine("level: " + name);
+		if (Engine.LevelIndex(level) < 0) {
+			Console.WriteLine("no level named " + level);
+			return false;
+		}
+		Engine.Load(level);
+		return true;
+	}
+
+	public static void Run (string line) {
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float seconds = 0f;
+		if (words.Length == 0) return;
+		if (words.Length == (words[0] == "wait" ? 2 : 3) && !float.TryParse(words[words.Length - 1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+			Console.WriteLine("not a number of seconds: " + words[words.Length - 1]);
+			return;
+		}
+		GameObject target = words.Length > 1 && words[0] != "wait" ? GameObject.Find(words[1]) : null;
+		if (words.Length > 1 && words[0] != "wait" && target == null) {
+			Console.WriteLine("no object named " + words[1]);
+		} else if ((words[0] == "tap" && words.Length == 2) || (words[0] == "hold" && words.Length == 3)) {
+			// a touch where the object stood when the command began
+			Vector2 at = target.transform.position;
+			Engine.Frame(new Touch { position = at, phase = TouchPhase.Began });
+			for (int i = 0; i < Frames(seconds); i++) Engine.Frame(new Touch { position = at, phase = TouchPhase.Stationary });
+			Engine.Frame(new Touch { position = at, phase = TouchPhase.Ended });
+		} else if (words[0] == "wait" && words.Length == 2) {
+			for (int i = 0; i < Frames(seconds); i++) Engine.Frame();
+		} else if (words[0] == "look" && words.Length == 1) {
+			Console.WriteLine("level: " + Application.loadedLevelName);
+			foreach (GameObject go in Engine.Objects) {
+				TextMesh text = go.GetComponent<TextMesh>();
+				bool shown = text != null && go.renderer != null && go.renderer.enabled;
+				Console.WriteLine(Place(go) + (shown ? " \"" + text.text.Replace("\n", "\\n") + "\"" : ""));
+			}
+		} else if (words[0] == "look" && words.Length == 2) {
+			Material material = target.renderer == null ? null : target.renderer.material;
+			Collider collider = target.GetComponent<Collider>();
+			Console.WriteLine(Place(target)
+				+ (material == null ? "" : " material " + material.name + " texture " + (material.mainTexture == null ? "none" : material.mainTexture.name)
+					+ " offset " + material.mainTextureOffset + " scale " + material.mainTextureScale)
+				+ " collider " + (collider == null ? "none" : collider.enabled ? "on" : "off"));
+		} else if (words[0] == "prefs" && words.Length == 1) {
+			foreach (var pair in Engine.Prefs) Console.WriteLine(pair.Key + "=" + pair.Value);
+		} else {
+			Console.WriteLine("unknown command: " + line + " (tap NAME, hold NAME SECONDS, wait SECONDS, look, look NAME, prefs)");
+		}
+	}
+
+	// Its name, x and y.
+	static string Place (GameObject go) {
+		return string.Format("{0} {1:0.00;-0.00;0.00} {2:0.00;-0.00;0.00}", go.name, go.transform.position.x, go.transform.position.y);
+	}
+
+	static int Frames (float seconds) {
+		return (int)Math.Round(seconds / Time.deltaTime);
+	}
+}
