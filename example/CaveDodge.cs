@@ -26,11 +26,11 @@ public static partial class Levels {
 			states.spritesheets[i] = new MG2StateAnimationChanger.Spritesheet { material = new Material(sheets[i]), numberOfFrames = frames[i] };
 		character.renderer.material = states.spritesheets[0].material;
 
-		GameObject leftwall = Make("Leftwall", -4.5f, 15f, caveZ);
-		Box(leftwall, 1f, 34f);
+		GameObject leftwall = Make("Leftwall", -4.5f, 1.5f, caveZ);
+		Box(leftwall, 1f, 6f);
 		leftwall.AddComponent<MG2Bounce>();
-		GameObject rightwall = Make("Rightwall", 4.5f, 15f, caveZ);
-		Box(rightwall, 1f, 34f);
+		GameObject rightwall = Make("Rightwall", 4.5f, 1.5f, caveZ);
+		Box(rightwall, 1f, 6f);
 		rightwall.AddComponent<MG2Bounce>();
 		GameObject floor = Make("MG2Floor", 0f, -1f, caveZ);
 		Box(floor, 10f, 1f);

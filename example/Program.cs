@@ -16,6 +16,8 @@ public static class Program {
 	public static bool Start (string level) {
 		Levels.Register();
 		Engine.levelLoaded = name => Console.WriteLine("level: " + name);
+		// The project's gravity, the one the game's scripts are written for (ShiftAllObjects sets it too).
+		Physics.gravity = new Vector3(0f, -100f, 0f);
 		if (Engine.LevelIndex(level) < 0) {
 			Console.WriteLine("no level named " + level);
 			return false;
@@ -51,12 +53,14 @@ public static class Program {
 				Console.WriteLine(Place(go) + (shown ? " \"" + text.text.Replace("\n", "\\n") + "\"" : ""));
 			}
 		} else if (words[0] == "look" && words.Length == 2) {
-			Material material = target.renderer == null ? null : target.renderer.material;
-			Collider collider = target.GetComponent<Collider>();
-			Console.WriteLine(Place(target)
-				+ (material == null ? "" : " material " + material.name + " texture " + (material.mainTexture == null ? "none" : material.mainTexture.name)
-					+ " offset " + material.mainTextureOffset + " scale " + material.mainTextureScale)
-				+ " collider " + (collider == null ? "none" : collider.enabled ? "on" : "off"));
+			foreach (GameObject go in Array.FindAll(Engine.Objects, g => g.name == words[1])) {
+				Material material = go.renderer == null ? null : go.renderer.material;
+				Collider collider = go.GetComponent<Collider>();
+				Console.WriteLine(Place(go)
+					+ (material == null ? "" : " material " + material.name + " texture " + (material.mainTexture == null ? "none" : material.mainTexture.name)
+						+ " offset " + material.mainTextureOffset + " scale " + material.mainTextureScale)
+					+ " collider " + (collider == null ? "none" : collider.enabled ? "on" : "off"));
+			}
 		} else if (words[0] == "prefs" && words.Length == 1) {
 			foreach (var pair in Engine.Prefs) Console.WriteLine(pair.Key + "=" + pair.Value);
 		} else {

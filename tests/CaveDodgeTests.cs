@@ -28,17 +28,24 @@ public class CaveDodgeTests {
 		Play.Do("tap MoveUp");
 		Assert.False(character.GetComponent<MG2MoveCharacter>().jumpable);
 		Assert.Equal("MG2Jump", character.renderer.material.name);
-		Play.Do("wait 5");
+		// with the game's gravity the jump stays under the height where the icicles and melons drop from
+		float peak = 0f;
+		for (int i = 0; i < 50; i++, Engine.Frame()) peak = System.Math.Max(peak, character.transform.position.y);
+		Assert.InRange(peak, 2f, 3.69f);
 		Assert.True(character.GetComponent<MG2MoveCharacter>().jumpable);
 		Assert.Equal(0f, character.transform.position.y, 1);
 	}
 
 	[Fact]
-	public void WallsTurnTheCharacterAndTheGhostsBack () {
+	public void WallsStopTheCharacterAndTurnItAndTheGhostsBack () {
 		StartPlaying();
+		Play.Do("hold MoveLeft 1.5");
+		Assert.Equal(-3.5f, character.transform.position.x, 3);
+		// a jump to the left from a step away bounces off the wall
+		Play.Do("hold MoveRight 0.1");
 		Vector2 left = GameObject.Find("MoveLeft").transform.position, up = GameObject.Find("MoveUp").transform.position;
 		Engine.Frame(new Touch { position = left, phase = TouchPhase.Began }, new Touch { position = up, phase = TouchPhase.Began });
-		Play.Do("wait 0.8");
+		Play.Do("wait 0.3");
 		Assert.Equal(-1, character.GetComponent<MG2MoveCharacter>().leftRightCenter);
 		GameObject ghost = Spawn(Play.Get<MG2GameScore>("MG2Score").ghost, 3.4f, 3f);
 		Play.Do("wait 0.2");

@@ -19,7 +19,6 @@ static class Play {
 		Console.SetOut(output = new StringWriter());
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.seed = 1;
-		Physics.gravity = new Vector3(0f, -9.81f, 0f);
 		if (prefs != null) prefs();
 		Assert.True(Program.Start(level));
 	}

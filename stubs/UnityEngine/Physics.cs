@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine, written for this project; not Unity's code.
-// Physics: bodies, box colliders along the axes, trigger and collision messages, landing, and touch rays.
+// Physics: bodies, box colliders along the axes, trigger and collision messages, landing, walls, and touch rays.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -130,15 +130,20 @@ namespace UnityEngine {
 			}
 
 			// A falling body that comes down onto a solid collider with no body (its bottom was in the
-			// collider's upper half) stands on its top: a wall's side does not lift it.
+			// collider's upper half) stands on its top: a wall's side does not lift it. A body in a
+			// collider's side (less deep along x than along y) is pushed back out of it along x.
 			foreach (Collider a in colliders) {
 				Rigidbody body = a.rigidbody;
 				if (body == null || a.isTrigger) continue;
-				foreach (Collider b in colliders)
-					if (!b.isTrigger && b.rigidbody == null && body.velocity.y < 0f && Overlap(a, b) && a.Min.y + body.fallen >= (b.Min.y + b.Max.y) * 0.5f) {
+				foreach (Collider b in colliders) {
+					if (b.isTrigger || b.rigidbody != null || !Overlap(a, b)) continue;
+					if (body.velocity.y < 0f && a.Min.y + body.fallen >= (b.Min.y + b.Max.y) * 0.5f) {
 						a.transform.position += new Vector3(0f, b.Max.y - a.Min.y, 0f);
 						body.velocity.y = 0f;
+					} else if (System.Math.Min(a.Max.x, b.Max.x) - System.Math.Max(a.Min.x, b.Min.x) < System.Math.Min(a.Max.y, b.Max.y) - System.Math.Max(a.Min.y, b.Min.y)) {
+						a.transform.position += new Vector3(a.Min.x + a.Max.x < b.Min.x + b.Max.x ? b.Min.x - a.Max.x : b.Max.x - a.Min.x, 0f, 0f);
 					}
+				}
 			}
 		}
 	}
