@@ -34,15 +34,22 @@ public static class Program {
 			Console.WriteLine("not a number of seconds: " + words[words.Length - 1]);
 			return;
 		}
-		GameObject target = words.Length > 1 && words[0] != "wait" ? GameObject.Find(words[1]) : null;
-		if (words.Length > 1 && words[0] != "wait" && target == null) {
-			Console.WriteLine("no object named " + words[1]);
+		// in tap and hold, names joined by + are touched together, as fingers on a phone
+		string[] names = words.Length == 1 || words[0] == "wait" ? new string[0] : words[0] == "look" ? new[] { words[1] } : words[1].Split('+');
+		Vector2[] at = new Vector2[names.Length];
+		bool missing = false;
+		for (int i = 0; i < names.Length; i++) {
+			GameObject target = GameObject.Find(names[i]);
+			if (target == null) Console.WriteLine("no object named " + names[i]);
+			else at[i] = target.transform.position;
+			missing |= target == null;
+		}
+		if (missing) {
 		} else if ((words[0] == "tap" && words.Length == 2) || (words[0] == "hold" && words.Length == 3)) {
-			// a touch where the object stood when the command began
-			Vector2 at = target.transform.position;
-			Engine.Frame(new Touch { position = at, phase = TouchPhase.Began });
-			for (int i = 0; i < Frames(seconds); i++) Engine.Frame(new Touch { position = at, phase = TouchPhase.Stationary });
-			Engine.Frame(new Touch { position = at, phase = TouchPhase.Ended });
+			// touches where the objects stood when the command began
+			Engine.Frame(Touches(at, TouchPhase.Began));
+			for (int i = 0; i < Frames(seconds); i++) Engine.Frame(Touches(at, TouchPhase.Stationary));
+			Engine.Frame(Touches(at, TouchPhase.Ended));
 		} else if (words[0] == "wait" && words.Length == 2) {
 			for (int i = 0; i < Frames(seconds); i++) Engine.Frame();
 		} else if (words[0] == "look" && words.Length == 1) {
@@ -71,6 +78,10 @@ public static class Program {
 	// Its name, x and y.
 	static string Place (GameObject go) {
 		return string.Format("{0} {1:0.00;-0.00;0.00} {2:0.00;-0.00;0.00}", go.name, go.transform.position.x, go.transform.position.y);
+	}
+
+	static Touch[] Touches (Vector2[] at, TouchPhase phase) {
+		return Array.ConvertAll(at, position => new Touch { position = position, phase = phase });
 	}
 
 	static int Frames (float seconds) {

@@ -42,10 +42,7 @@ public class CaveDodgeTests {
 		Play.Do("hold MoveLeft 1.5");
 		Assert.Equal(-3.5f, character.transform.position.x, 3);
 		// a jump to the left from a step away bounces off the wall
-		Play.Do("hold MoveRight 0.1");
-		Vector2 left = GameObject.Find("MoveLeft").transform.position, up = GameObject.Find("MoveUp").transform.position;
-		Engine.Frame(new Touch { position = left, phase = TouchPhase.Began }, new Touch { position = up, phase = TouchPhase.Began });
-		Play.Do("wait 0.3");
+		Play.Do("hold MoveRight 0.1", "hold MoveLeft+MoveUp 0.02", "wait 0.3");
 		Assert.Equal(-1, character.GetComponent<MG2MoveCharacter>().leftRightCenter);
 		GameObject ghost = Spawn(Play.Get<MG2GameScore>("MG2Score").ghost, 3.4f, 3f);
 		Play.Do("wait 0.2");

@@ -7,6 +7,9 @@ public class SpritesTests {
 	public void AnimationSpritesStepThroughTheSheetAndPauseWithTheGame () {
 		Play.Start("JungleRun");
 		Material ground = GameObject.Find("Ground").renderer.material;
+		// a jump in the level's first frame shows the jump sheet: every Start comes before any Update
+		Play.Do("tap MoveUp");
+		Assert.Equal("MG1JumpLeft", GameObject.Find("Character").renderer.material.name);
 		Play.Do("wait 1");
 		float x = ground.mainTextureOffset.x;
 		Assert.True(x >= 9f / 80);

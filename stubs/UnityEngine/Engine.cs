@@ -48,16 +48,18 @@ namespace UnityEngine {
 
 		public static void Frame (params Touch[] touches) {
 			Input.touches = touches;
-			foreach (GameObject go in scene.ToArray())
-				foreach (Component component in go.components.ToArray()) {
-					MonoBehaviour behaviour = component as MonoBehaviour;
-					if (behaviour == null || !behaviour.enabled) continue;
-					if (!behaviour.started) {
-						behaviour.started = true;
-						Send(behaviour, "Start", null);
-					}
-					Send(behaviour, "Update", null);
+			// every behaviour that hasn't started has its Start before any Update; those made meanwhile wait
+			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+			foreach (GameObject go in scene)
+				foreach (Component component in go.components)
+					if (component is MonoBehaviour) behaviours.Add((MonoBehaviour)component);
+			foreach (MonoBehaviour behaviour in behaviours)
+				if (behaviour.enabled && !behaviour.started) {
+					behaviour.started = true;
+					Send(behaviour, "Start", null);
 				}
+			foreach (MonoBehaviour behaviour in behaviours)
+				if (behaviour.enabled && behaviour.started) Send(behaviour, "Update", null);
 			Physics.Step();
 			foreach (KeyValuePair<GameObject, float> destroy in destroys.ToArray())
 				if (destroy.Value <= frame * Time.deltaTime) {
