@@ -49,10 +49,7 @@ namespace UnityEngine {
 		public static void Frame (params Touch[] touches) {
 			Input.touches = touches;
 			// every behaviour that hasn't started has its Start before any Update; those made meanwhile wait
-			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject go in scene)
-				foreach (Component component in go.components)
-					if (component is MonoBehaviour) behaviours.Add((MonoBehaviour)component);
+			List<MonoBehaviour> behaviours = Components<MonoBehaviour>();
 			foreach (MonoBehaviour behaviour in behaviours)
 				if (behaviour.enabled && !behaviour.started) {
 					behaviour.started = true;
@@ -70,6 +67,15 @@ namespace UnityEngine {
 			string next = pendingLevel;
 			pendingLevel = null;
 			if (next != null) Load(next);
+		}
+
+		// The components of that type on the scene's objects, in the order made.
+		internal static List<T> Components<T> () where T : Component {
+			List<T> found = new List<T>();
+			foreach (GameObject go in scene)
+				foreach (Component component in go.components)
+					if (component is T) found.Add((T)component);
+			return found;
 		}
 
 		internal static void Destroy (GameObject go, float t) {

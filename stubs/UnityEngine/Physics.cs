@@ -86,11 +86,7 @@ namespace UnityEngine {
 		}
 
 		static List<Collider> Colliders () {
-			List<Collider> colliders = new List<Collider>();
-			foreach (GameObject go in Engine.scene)
-				foreach (Component component in go.components)
-					if (component is Collider && ((Collider)component).enabled) colliders.Add((Collider)component);
-			return colliders;
+			return Engine.Components<Collider>().FindAll(c => c.enabled);
 		}
 
 		static bool Overlap (Collider a, Collider b) {
