@@ -36,17 +36,12 @@ public static class Program {
 		}
 		// in tap and hold, names joined by + are touched together, as fingers on a phone
 		string[] names = words.Length == 1 || words[0] == "wait" ? new string[0] : words[0] == "look" ? new[] { words[1] } : words[1].Split('+');
-		Vector2[] at = new Vector2[names.Length];
-		bool missing = false;
-		for (int i = 0; i < names.Length; i++) {
-			GameObject target = GameObject.Find(names[i]);
-			if (target == null) Console.WriteLine("no object named " + names[i]);
-			else at[i] = target.transform.position;
-			missing |= target == null;
-		}
-		if (missing) {
-		} else if ((words[0] == "tap" && words.Length == 2) || (words[0] == "hold" && words.Length == 3)) {
+		GameObject[] targets = Array.ConvertAll(names, GameObject.Find);
+		for (int i = 0; i < names.Length; i++) if (targets[i] == null) Console.WriteLine("no object named " + names[i]);
+		if (Array.IndexOf(targets, null) >= 0) return;
+		if ((words[0] == "tap" && words.Length == 2) || (words[0] == "hold" && words.Length == 3)) {
 			// touches where the objects stood when the command began
+			Vector2[] at = Array.ConvertAll<GameObject, Vector2>(targets, target => target.transform.position);
 			Engine.Frame(Touches(at, TouchPhase.Began));
 			for (int i = 0; i < Frames(seconds); i++) Engine.Frame(Touches(at, TouchPhase.Stationary));
 			Engine.Frame(Touches(at, TouchPhase.Ended));
