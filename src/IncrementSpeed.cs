@@ -30,9 +30,9 @@ public class IncrementSpeed : MonoBehaviour {
 			
 			gameObject.GetComponent<SpawnObjects>().delay -= delayReductionAmount;
 			
-			if(gameObject.GetComponent<SpawnObjects>().delay < delayReductionAmount)
+			if(gameObject.GetComponent<SpawnObjects>().delay < minimumDelay)
 			{
-				gameObject.GetComponent<SpawnObjects>().delay = delayReductionAmount;
+				gameObject.GetComponent<SpawnObjects>().delay = minimumDelay;
 			}
 			
 			if(gameObject.GetComponent<SpawnObjects>().ObstaclesRange != gameObject.GetComponent<SpawnObjects>().obstacles.Length)

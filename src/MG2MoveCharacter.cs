@@ -115,6 +115,11 @@ public class MG2MoveCharacter : MonoBehaviour
             }
         }
 
+        if (gamePaused)
+        {
+            return;
+        }
+
         //Jump
         if (isPressed[3] && jumpable)
         {

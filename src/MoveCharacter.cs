@@ -133,6 +133,8 @@ public class MoveCharacter : MonoBehaviour {
 	void MobileInput()
 	{
 		Reset();
+		gameObject.GetComponent<BoxCollider>().size = defaultColliderSize;
+		gameObject.GetComponent<BoxCollider>().center = defaultColliderPos;
 		
 		if(Input.touchCount == 0 && jumpAble){
 			gameObject.GetComponent<StateAnimationChangers>().stateIndexValue = 0;

@@ -18,9 +18,12 @@ public class CaveDodgeTests {
 	[Fact]
 	public void ATapOnTheInstructionsStartsAndTheCharacterRunsAndJumps () {
 		Play.Start("cocoDodge");
-		Assert.DoesNotContain("MG2Score -3.00 5.00 \"", Play.Do("wait 1", "look"));
-		Assert.Contains("MG2Score -3.00 5.00 \"", Play.Do("tap MG2Instructions", "look"));
 		character = GameObject.Find("MG2LoadSkins").GetComponent<MG2LoadSkins>().character;
+		// paused until the tap on the instructions: the controls don't move the character
+		Assert.DoesNotContain("MG2Score -3.00 5.00 \"", Play.Do("hold MoveLeft 0.5", "tap MoveUp", "look"));
+		Assert.Equal(0f, character.transform.position.x);
+		Assert.True(character.GetComponent<MG2MoveCharacter>().jumpable);
+		Assert.Contains("MG2Score -3.00 5.00 \"", Play.Do("tap MG2Instructions", "look"));
 		Play.Do("hold MoveLeft 0.46");
 		Assert.Equal(-2.5f, character.transform.position.x, 1);
 		Assert.Equal("MG2RunLeft", character.renderer.material.name);

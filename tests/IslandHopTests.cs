@@ -103,7 +103,7 @@ public class IslandHopTests {
 		birds.delay = 0.3f;
 		Score().bonusPoints = 22f;
 		Play.Do("wait 0.02");
-		Assert.Equal(0.25f, birds.delay);
+		Assert.Equal(0.5f, birds.delay);
 		Assert.Equal(2, birds.ObstaclesRange);
 	}
 

@@ -43,6 +43,9 @@ public class JungleRunTests {
 		Play.Do("hold MoveDown 0.1");
 		Assert.Equal(0.5f, character.GetComponent<BoxCollider>().size.z);
 		Assert.Equal("MG1Duck", character.renderer.material.name);
+		Play.Do("wait 0.02");
+		Assert.Equal(1f, character.GetComponent<BoxCollider>().size.z);
+		Assert.Equal(0f, character.GetComponent<BoxCollider>().center.z);
 	}
 
 	[Fact]
