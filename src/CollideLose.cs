@@ -65,9 +65,9 @@ public class CollideLose : MonoBehaviour {
 	{
 		if(other.name == "Character")
 		{
-			Vector3 birdPosition = other.transform.position;
+			Vector3 characterPosition = other.transform.position;
 			
-			if(birdPosition.y > transform.position.y ){
+			if(characterPosition.y > transform.position.y ){
 				if (other.rigidbody.velocity.y < 0 && gameObject.tag == "Birds")
 				{
 					other.rigidbody.velocity = Vector3.zero;

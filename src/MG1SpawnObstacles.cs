@@ -25,7 +25,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
     GameObject tempObject;
     public GameObject[] potions;
 
-    private Vector3 identity = new Vector3(90, 0, 0);
+    private Vector3 spawnRotation = new Vector3(90, 0, 0);
     private int wavesCounter;
     private int randomNumber;
     private int randomNumber2;
@@ -84,7 +84,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
                         if (randomNumber < 5)
                         {
                             tempObject = potions[Random.Range(0, potions.Length)];
-                            Instantiate(tempObject, SpawnPositionBottom, Quaternion.Euler(identity));
+                            Instantiate(tempObject, SpawnPositionBottom, Quaternion.Euler(spawnRotation));
                         }
                     }
                     else if (randomNumber < 75) //Both below top
@@ -96,7 +96,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
                         if (randomNumber < 5)
                         {
                             tempObject = potions[Random.Range(0, potions.Length)];
-                            Instantiate(tempObject, SpawnPositionTop, Quaternion.Euler(identity));
+                            Instantiate(tempObject, SpawnPositionTop, Quaternion.Euler(spawnRotation));
                         }
                     }
                     else
@@ -108,7 +108,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
                         if (randomNumber < 5)
                         {
                             tempObject = potions[Random.Range(0, potions.Length)];
-                            Instantiate(tempObject, SpawnPositionMiddle, Quaternion.Euler(identity));
+                            Instantiate(tempObject, SpawnPositionMiddle, Quaternion.Euler(spawnRotation));
                         }
                     }
 
@@ -178,7 +178,7 @@ public class MG1SpawnObstacles : MonoBehaviour {
             tempObject = potions[Random.Range(0, potions.Length)];
 
         }
-        Instantiate(tempObject, spawnSpot, Quaternion.Euler(identity));
+        Instantiate(tempObject, spawnSpot, Quaternion.Euler(spawnRotation));
 
 
     }
