@@ -31,7 +31,7 @@ public class StateAnimationChangers : MonoBehaviour {
 		if(stateIndexValue != previousState)
 		{
 			target.renderer.material = spritesheets[stateIndexValue].material;
-			tempV2.x = (float)1/(float)spritesheets[stateIndexValue].numberOfFrames;
+			tempV2.x = 1f/spritesheets[stateIndexValue].numberOfFrames;
 			target.renderer.material.SetTextureScale("_MainTex", tempV2);
 			target.GetComponent<AnimationSprites>().numberOfFrames = spritesheets[stateIndexValue].numberOfFrames;
 			previousState = stateIndexValue;
